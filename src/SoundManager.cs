@@ -28,6 +28,7 @@ public class SoundManager : MonoBehaviour
 	static AudioSource didiBGM;
 	static AudioSource colliderBGM;
 	static AudioSource sound321BGM;
+	public static AudioSource sound { get { return startBGM; } }
 	
 	private static Thread playThread;
 	private static SoundThread soundThread;
@@ -43,6 +44,7 @@ public class SoundManager : MonoBehaviour
 	AudioSource col,AudioSource s321){
 		buttonBGM = btn;
 		startBGM = stt;
+		SoundThread.startBGM = stt;
 		selectBGM=slt;
 		stopBMG = stp;
 		coinBGM = coin;
