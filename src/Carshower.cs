@@ -167,8 +167,6 @@ public class Carshower : MonoBehaviour {
 			if (carOne == null) {
 				continue;
 			}
-			// The shift stops at two slots: for index 3 and above every car uses the index-3
-			// layout, so only the first three selections line up at z = 0.
 			if (selecetIndex == 1) {
 				Hash args = new Hash();
 				args.Add("z", (i - 1) * -5);
@@ -185,7 +183,7 @@ public class Carshower : MonoBehaviour {
 				iTween.moveTo(carOne, args);
 			} else {
 				Hash args = new Hash();
-				args.Add("z", (i - 3) * -5);
+				args.Add("z", (i - selecetIndex) * -5);
 				args.Add("y", 0);
 				args.Add("x", 0);
 				args.Add("time", 0.5f);

@@ -505,10 +505,8 @@ public class MainGameUI : MonoBehaviour
 				speed_label.SendMessage("setText",Math.Round(factor).ToString());				
 				frameTime = 0;
 				if (Player.powerupTime > 0) {
-					// This beeps only while the elapsed power-up time is above 12 and below 10
-					// seconds at once, a range no value satisfies, so frame is always reset to 0
-					// here.
-					if (!(Time.time - Player.powerupTime <= 12) && !(Time.time - Player.powerupTime >= 10)) {
+					// Beeps while the elapsed power-up time is above 10 and below 12 seconds.
+					if (Time.time - Player.powerupTime > 10 && Time.time - Player.powerupTime < 12) {
 						frame += 1;
 						SoundManager.playSound (SoundManager.DIDI);
 					}else

@@ -51,6 +51,8 @@ public class Pause : MonoBehaviour
     {
         isEnabled = false;
         Player.getHurt = false;
+        Player.isSleep = false;
+        Player.invincible = false;
 		
         // Police goes back to z -14, the same spot resetGame uses.
         EnemyManager.reset();

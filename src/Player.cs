@@ -59,6 +59,16 @@ public class Player : MonoBehaviour
     {
         _transform = gameObject.transform;
     }
+    public virtual void Update()
+    {
+        if (gameState == Constant.State_Normal)
+        {
+            time = Time.time - gameTime;
+            updateDistanceAndScore();
+            updateRateByTime();
+            playEngineSound();
+        }
+    }
     public virtual void Start()
     {
         SoundManager.stopAllSound();

@@ -16,6 +16,13 @@ public class Trigger : MonoBehaviour
 	
 	public virtual void  OnTriggerEnter ( Collider  other  ){
 		if (other.gameObject.tag == "Player") {
+			// A bonus item is picked up: type 1 makes the player invisible, 2 is the magnet.
+			if (isBonus) {
+				MainGameUI.instance.StartCoroutine(BonusType == 1 ? MainGameUI.instance.getInvisible() : MainGameUI.instance.getMegnet());
+				Destroy(_gameObejct);
+				ItemManager.ItemId = 0;
+				return;
+			}
 			// A bike hitting the player is ignored here.
 			if(_gameObejct.tag == "Moto"){
 				return ;
@@ -29,7 +36,7 @@ public class Trigger : MonoBehaviour
 			}
 	      	
 		} else if(checkIsEnemy(other.gameObject)){
-			((_gameObejct.GetComponent(typeof(Move))) as Move).isSleep = true;
+			StartCoroutine(collideAnimation(other.gameObject, _gameObejct));
 		}
 			
 		
