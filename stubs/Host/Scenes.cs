@@ -89,7 +89,7 @@ public static class Scenes
 		TopList(start.rankPanel);
 		start.RankLeftMove = Make("RankLeftMove", start.rankPanel, -Constant.getRealWidth());
 		start.RankRightMove = Make("RankRightMove", start.rankPanel, Constant.getRealWidth());
-		start.rankPanel.active = false;
+		start.rankPanel.SetActiveRecursively(false);
 		start.anchor1 = Make("anchor1");
 		start.anchor2 = Make("anchor2");
 
