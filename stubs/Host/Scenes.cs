@@ -243,8 +243,8 @@ public static class Scenes
 		ui.life_Fill1 = Make("life_Fill1", main);
 		ui.life_Fill2 = Make("life_Fill2", main);
 		ui.life_Fill3 = Make("life_Fill3", main);
-		ui.itemIcon1 = Make("itemIcon1", main);
-		ui.itemIcon2 = Make("itemIcon2", main);
+		ui.itemIcon1 = Label("itemIcon1", main);
+		ui.itemIcon2 = Label("itemIcon2", main);
 		ui.touchTips = Make("touchTips", main);
 		ui.ScoreBar = Make("ScoreBar", main);
 		ui.hurtScreen = Make("hurtScreen", main);
@@ -295,6 +295,7 @@ public static class Scenes
 		ready.SetActiveRecursively(false);
 
 		GameObject tip = ui.addScoreTip = Prefab("addScoreTip");
+		tip.AddComponent<GUIText>();
 		tip.AddComponent<ScoreTips>();
 	}
 }
