@@ -67,7 +67,7 @@ namespace UnityEngine
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
 			Vector3 d = p - transform.position;
-			float focal = Screen.height / 2f / Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+			float focal = Screen.height / 2f / (float)System.Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
 			float depth = d.z <= 0.01f ? 0.01f : d.z;
 			return new Vector3(Screen.width / 2f + d.x * focal / depth, Screen.height / 2f + d.y * focal / depth, d.z);
 		}

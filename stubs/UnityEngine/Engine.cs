@@ -13,9 +13,9 @@ namespace UnityEngine
 		public static float timeScale = 1;
 	}
 
-	public enum KeyCode { None, UpArrow, DownArrow, LeftArrow, RightArrow, Space, Return, Escape }
+	public enum KeyCode { UpArrow, LeftArrow, RightArrow, Space, Return, Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
 	public struct Touch
 	{
@@ -77,8 +77,6 @@ namespace UnityEngine
 				return path.TrimEnd('/');
 			}
 		}
-
-		public static int loadedLevel { get { return Engine.level; } }
 
 		/// <summary>At the end of the frame the scene's objects go and the asked one is built.</summary>
 		public static void LoadLevel(int index) { Engine.pendingLevel = index; }
@@ -191,7 +189,6 @@ namespace UnityEngine
 		/// <summary>Builds the scene of a level; the host sets it.</summary>
 		public static Action<int> sceneBuilder;
 		public static bool quit;
-		public static readonly List<string> errors = new List<string>();
 		public static Action<string> output = System.Console.WriteLine;
 
 		public static int Level { get { return level; } }
@@ -200,7 +197,6 @@ namespace UnityEngine
 
 		internal static void Error(Exception e)
 		{
-			errors.Add(e.ToString());
 			Print("error: " + e.GetType().Name + ": " + e.Message);
 		}
 
@@ -214,7 +210,6 @@ namespace UnityEngine
 			Time.time = 0;
 			level = pendingLevel = -1;
 			quit = false;
-			errors.Clear();
 			Input.held.Clear();
 			Input.down.Clear();
 			Input.touches.Clear();
