@@ -30,10 +30,11 @@ public class Move : MonoBehaviour {
 			transform.position = pos;
 			
 			if (pos.z < _player.transform.position.z - 20) {
+				CoinTrigger coin = GetComponent<CoinTrigger>();
 				if (tag == "Enemy" || tag == "Moto") {
 					EnemyManager.ResetEnemy(gameObject);
-				} else if (GetComponent<CoinTrigger>() != null) {
-					GetComponent<CoinTrigger>().initPosition();
+				} else if (coin != null) {
+					coin.initPosition();
 				}
 			}
 		}
