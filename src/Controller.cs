@@ -29,6 +29,10 @@ public class Controller : MonoBehaviour {
 	/**	Control logic	*/
 	public void Update () {
 		
+		if (Input.GetKeyDown(KeyCode.Escape)) {
+			MainGameUI.instance.onEscClick();
+		}
+		
 		if (isControlAble && Player.gameState == Constant.State_Normal) {
 			// Tilt is clamped to ±0.5 before steering.
 			float dis = Input.acceleration.y;	
@@ -113,10 +117,6 @@ public class Controller : MonoBehaviour {
 				}else if(Input.GetKey(KeyCode.RightArrow)){
 					turnRight(0.4f);
 				}		
-			}
-			
-			if (Input.GetKeyDown(KeyCode.Escape)) {
-				MainGameUI.instance.onEscClick();
 			}
 			
 			if (Input.GetKeyDown(KeyCode.Space) || Input.GetKeyDown(KeyCode.Return)) {

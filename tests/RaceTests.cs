@@ -145,6 +145,11 @@ public class RaceTests : Play
 		Assert.Equal(Constant.State_Normal, Player.gameState);
 		Run("key Escape 0.1");
 		Assert.Equal(Constant.State_Pause, Player.gameState);
+		Run("wait 0.5", "key Escape 0.1", "wait 0.5");
+		Assert.Equal(Constant.State_Normal, Player.gameState);
+		z = At("Player").z;
+		Run("wait 0.5");
+		Assert.True(At("Player").z > z);
 	}
 
 	[Fact]
