@@ -122,6 +122,7 @@ public static class Shell
 				"player x={0:F2} z={1:F2} life={2} coins={3} distance={4} score={5} ratio={6:F2}",
 				p.x, p.z, Player.life, Player.coins, Player.distance, Player.getCurScore(), Player.ratio));
 		}
+		if (GameObject.Find("anchor2")) text.AppendLine(Showroom());
 		var panels = new StringBuilder();
 		var sounds = new StringBuilder();
 		foreach (GameObject go in Engine.Live())
@@ -135,5 +136,23 @@ public static class Shell
 		text.AppendLine("panels:" + panels);
 		text.Append("playing:" + sounds);
 		return text.ToString();
+	}
+
+	/// <summary>The showroom as the scripts left it: the bike at z 0, the stat bars, Buy or Play, the locks.</summary>
+	static string Showroom()
+	{
+		var line = new StringBuilder("showroom:");
+		for (int i = 1; i <= 6; i++)
+		{
+			GameObject bike = GameObject.Find("che" + i);
+			if (bike && bike.transform.position.z == 0) line.Append(" bike " + i + " in front,");
+		}
+		foreach (string bar in new[] { "ACC", "SPD", "LIFE", "CTRL" })
+			line.Append(" " + bar + " " + GameObject.Find(bar + "_label").transform.localScale.x.ToString(CultureInfo.InvariantCulture));
+		line.Append(GameObject.Find("Buy_Button") ? ", Buy" : GameObject.Find("Play_Button") ? ", Play" : "");
+		line.Append(", locked");
+		for (int i = 1; i <= 6; i++)
+			if (GameObject.Find("lock" + i)) line.Append(" " + i);
+		return line.ToString();
 	}
 }
