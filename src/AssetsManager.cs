@@ -30,7 +30,7 @@ public class AssetsManager : MonoBehaviour {
 		// null and the Value read throws.
 		XmlNodeList xmlNodeList = xml.GetElementsByTagName("Car");  
 		var cn = xmlNodeList.Count;
-		GameObject.Find("Debug").guiText.text = cn +",,,," + xml;
+		Console.print(cn +",,,," + xml);
 		
 		for (int i = 0; i < cn; i++) {
 			var node = xmlNodeList[i];
@@ -145,7 +145,6 @@ public class AssetsManager : MonoBehaviour {
 		xe.SetAttribute("score",score + string.Empty);
 		xn.AppendChild(xe);
 		
-		// Saves to the dataPath location on every platform.
-		xml.Save(Application.dataPath + xmlPath +xmlName);
+		Save();
 	}
 }

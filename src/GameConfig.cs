@@ -72,8 +72,13 @@ public class GameConfig : MonoBehaviour {
 	
 	static public UnityScript.Lang.Array getTopList()
 	{
-		// Ranking with a score of 0 also adds a zero entry and may raise topNum.
-		return checkTop(0);
+		// Reads the saved ranking without adding to it.
+		topList = new UnityScript.Lang.Array();
+		for (int i = 0; i < PlayerPrefs.GetInt("topNum"); ++i ) 
+		{
+			topList.push(PlayerPrefs.GetInt("top"+i));
+		}
+		return topList;
 	}
 	
 	static public void clearTop()

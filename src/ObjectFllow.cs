@@ -51,7 +51,7 @@ public class ObjectFllow : MonoBehaviour
                         tempPos.z = (float)temp1;
                         _transform.position = tempPos;
                     }
-                    else if (Player.getRatio() + 0.01f > 1.1f)
+                    else if (Player.getRatio() + 0.02f > 1.1f)
                     {//操过1.1倍后，最大速度是1.1
                         double temp1 = (_transform.position.z + Constant.PLAYR_SPEED * 0.01f * 1.1f * Player.getTimeDelea());
                         var tempPos = _transform.position;

@@ -158,6 +158,7 @@ public class Player : MonoBehaviour
         // are lost.
         savePlayerCoin();
         curScore = 0;
+        _score = 0;
         distance = 0;
         time = 0;
         life = int.Parse(carData.life);

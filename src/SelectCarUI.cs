@@ -156,11 +156,11 @@ public class SelectCarUI : MonoBehaviour
         while (j <= ((System.Array)Points).Length)
         {
             locks[j - 1].SetActiveRecursively(!AssetsManager.carIsLock(j));
+            Points[j - 1].SetActiveRecursively(j == Carshower.selecetIndex);
             if (j == Carshower.selecetIndex)
             {
                 Play_Button.SetActiveRecursively(AssetsManager.carIsLock(j));
                 Buy_Button.SetActiveRecursively(!AssetsManager.carIsLock(j));
-                Points[j - 1].SetActiveRecursively(true);
             }
             j++;
         }

@@ -10,6 +10,8 @@ public class SoundThread : MonoBehaviour
 	
 	
 	public static AudioSource startBGM;
+	// Set by the worker thread once a second; Update does the audio check on the main thread.
+	volatile bool isCheck;
 	/// <summary>
 	/// The worker thread is created only once; Start on a thread that has already started throws.
 	/// </summary>
@@ -22,19 +24,26 @@ public class SoundThread : MonoBehaviour
 	
 	public virtual  void  run (){
 		Debug.Log ("start run a thread");
-		// Checks once a second for 20 seconds, restarting startBGM whenever it has stopped.
+		// Asks once a second for 20 seconds for startBGM to be restarted whenever it has stopped.
 		while(true){
 			Thread.Sleep(1000);
 			Debug.Log("in child thread"+"count="+count);
 			count++;
-			if (!startBGM.isPlaying) {
-				startBGM.Play();
-			}
+			isCheck = true;
 			if(count >= 20){
 				break;
 			}
 		}
 		
 		Debug.Log("end thread");
+	}
+	
+	public virtual void Update (){
+		if (isCheck) {
+			isCheck = false;
+			if (!startBGM.isPlaying) {
+				startBGM.Play();
+			}
+		}
 	}
 }

@@ -24,7 +24,7 @@ public class MenuTests : Play
 		PlayerPrefs.SetInt("lastScore", 300);
 		Run("click StartUI onScoreClick", "wait 0.5");
 		Assert.True(Find("rankPanel").active);
-		Assert.Equal(new[] { "500", "300", "0", "300" }, new[] { Find("top1").guiText.text, Find("top2").guiText.text, Find("top3").guiText.text, Find("lastScore").guiText.text });
+		Assert.Equal(new[] { "500", "300", "", "300" }, new[] { Find("top1").guiText.text, Find("top2").guiText.text, Find("top3").guiText.text, Find("lastScore").guiText.text });
 		Run("click StartUI onRankBackClick", "wait 0.5");
 		Assert.Null(Find("rankPanel"));
 		Assert.True(Find("welcomePanel").active);
@@ -40,6 +40,8 @@ public class MenuTests : Play
 		Assert.Null(Find("lock1"));
 		Run("click SelectCarUI onNextClick", "wait 0.6");
 		Assert.Equal(2, Carshower.selecetIndex);
+		Assert.Null(Find("Point1"));
+		Assert.True(Find("Point2").active);
 		Assert.Equal("COIN: 1250", Find("Price_label").guiText.text);
 		Assert.Equal(200, Find("SPD_label").transform.localScale.x);
 		Assert.True(Find("lock2").active);
@@ -175,10 +177,18 @@ public class MenuTests : Play
 			string written = File.ReadAllText(Path.Combine(data, "StreamingAssets", "Config.xml"));
 			Assert.Contains("carName=\"car2\" life=\"2\" aSpeed=\"2\" maxSpeed=\"2\" control=\"2\" price=\"1250\" unLock=\"1\"", written);
 			Assert.Contains("<Top score=\"900\" />", written);
+			Race();
+			AssetsManager.carData = new UnityScript.Lang.Array();
+			AssetsManager.setXML(new TextAsset { text = written });
+			Assert.Equal("7500", ((CarModel)AssetsManager.carData[6]).price);
+			System.Environment.SetEnvironmentVariable("GAME_PLATFORM", "Android");
+			AssetsManager.checkTop(700);
+			Assert.Contains("<Top score=\"700\" />", File.ReadAllText(Path.Combine(save, "Config.xml")));
 		}
 		finally
 		{
 			System.Environment.SetEnvironmentVariable("GAME_DATA_PATH", null);
+			System.Environment.SetEnvironmentVariable("GAME_PLATFORM", null);
 		}
 	}
 }

@@ -156,10 +156,13 @@ public class RaceTests : Play
 	public void AgainSelectAndMainFromGameOver()
 	{
 		Race();
+		Bring("enemy1", 2, 1);
+		Run("key Space 0.05");
 		Bring("enemy0", 0, 4);
 		Run("wait 3", "click MainGameUI onAgainClick", "wait 5");
 		Assert.Equal(Constant.State_Normal, Player.gameState);
 		Assert.Equal(1, Player.life);
+		Assert.Equal(Player.distance + 10 * Player.coins, Player.getCurScore());
 		Assert.Null(Find("gameOverPanel"));
 		Bring("enemy0", 0, 4);
 		Run("wait 3", "click MainGameUI onSelectClick", "wait 1");
@@ -172,5 +175,10 @@ public class RaceTests : Play
 		Assert.Equal(0, Engine.Level);
 		Assert.True(Find("welcomePanel").active);
 		Assert.Null(Find("SelectCarUI"));
+		AudioSource music = Find("startBGM").GetComponent<AudioSource>();
+		Assert.False(music.isPlaying);
+		System.Threading.Thread.Sleep(1500);
+		Run("wait 0.1");
+		Assert.True(music.isPlaying);
 	}
 }

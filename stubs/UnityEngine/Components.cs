@@ -38,10 +38,18 @@ namespace UnityEngine
 	{
 		public float pitch = 1;
 		bool playing;
-		public bool isPlaying { get { return playing; } }
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
-		public void Pause() { playing = false; }
+		public bool isPlaying { get { return MainThread("isPlaying") && playing; } }
+		public void Play() { if (MainThread("Play")) playing = true; }
+		public void Stop() { if (MainThread("Stop")) playing = false; }
+		public void Pause() { if (MainThread("Pause")) playing = false; }
+
+		/// <summary>As in Unity, only the main thread may use a source; elsewhere the call prints an error and does nothing.</summary>
+		static bool MainThread(string member)
+		{
+			if (System.Threading.Thread.CurrentThread == Engine.mainThread) return true;
+			Engine.Print("error: " + member + " can only be called from the main thread");
+			return false;
+		}
 	}
 
 	public static class AudioListener

@@ -185,6 +185,7 @@ namespace UnityEngine
 		internal static int level = -1;
 		internal static int pendingLevel = -1;
 		internal static string pressedButton;
+		internal static System.Threading.Thread mainThread;
 
 		/// <summary>Builds the scene of a level; the host sets it.</summary>
 		public static Action<int> sceneBuilder;
@@ -203,6 +204,7 @@ namespace UnityEngine
 		/// <summary>Back to a fresh player: no scene, time 0, no input, Random fixed by GAME_SEED.</summary>
 		public static void Reset()
 		{
+			mainThread = System.Threading.Thread.CurrentThread;
 			objects.Clear();
 			toDestroy.Clear();
 			overlaps.Clear();
@@ -282,6 +284,7 @@ namespace UnityEngine
 		/// <summary>One frame: trigger overlaps, Start, Update, coroutines, OnGUI, then destroys and level loads.</summary>
 		public static void Frame(string button = null)
 		{
+			mainThread = System.Threading.Thread.CurrentThread;
 			frameCount++;
 			Time.time = (float)(frameCount / 60.0);
 			Triggers();
