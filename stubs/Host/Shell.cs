@@ -138,7 +138,7 @@ public static class Shell
 		return text.ToString();
 	}
 
-	/// <summary>The showroom as the scripts left it: the bike at z 0, the stat bars, Buy or Play, the locks.</summary>
+	/// <summary>The showroom as the scripts left it: the bike at z 0, the stat bars, Buy or Play, the locks, the markers.</summary>
 	static string Showroom()
 	{
 		var line = new StringBuilder("showroom:");
@@ -153,6 +153,9 @@ public static class Shell
 		line.Append(", locked");
 		for (int i = 1; i <= 6; i++)
 			if (GameObject.Find("lock" + i)) line.Append(" " + i);
+		line.Append(", marked");
+		for (int i = 1; i <= 6; i++)
+			if (GameObject.Find("Point" + i)) line.Append(" " + i);
 		return line.ToString();
 	}
 }
