@@ -7,7 +7,7 @@ public class Carshower : MonoBehaviour {
 	
 	public GameObject particle;
 	private GameObject _selectObject;
-	public static int selecetIndex = 1;
+	public static int selectedIndex = 1;
 	private int MAX_CARS ;
 	private int flag = 1;
 	private Vector3 posVec = new Vector3();
@@ -116,18 +116,18 @@ public class Carshower : MonoBehaviour {
 	/// Clamps to MAX_CARS without tweening when already at the last car.
 	/// </summary>
 	public void nextCar(){
-		selecetIndex ++;
-		if(selecetIndex > MAX_CARS){
-			selecetIndex = MAX_CARS;	
+		selectedIndex ++;
+		if(selectedIndex > MAX_CARS){
+			selectedIndex = MAX_CARS;	
 		}else{
 			tweenCar();
 		}
 	}
 	
 	public void prevCar(){
-		selecetIndex --;
-		if(selecetIndex < 1){
-			selecetIndex = 1;	
+		selectedIndex --;
+		if(selectedIndex < 1){
+			selectedIndex = 1;	
 		} else {
 			tweenCar();
 		}
@@ -147,15 +147,15 @@ public class Carshower : MonoBehaviour {
 		
 		
 		
-		if (selecetIndex > cn) {
-			selecetIndex = cn;	
+		if (selectedIndex > cn) {
+			selectedIndex = cn;	
 		} 
 		 
 		if (_selectObject != null) {
 			_selectObject = null;
 		}
 		
-		_selectObject = GameObject.Find("che" + selecetIndex);
+		_selectObject = GameObject.Find("che" + selectedIndex);
 	
 		if (_selectObject == null) {
 			return;
@@ -167,14 +167,14 @@ public class Carshower : MonoBehaviour {
 			if (carOne == null) {
 				continue;
 			}
-			if (selecetIndex == 1) {
+			if (selectedIndex == 1) {
 				Hash args = new Hash();
 				args.Add("z", (i - 1) * -5);
 				args.Add("y", 0);
 				args.Add("x", 0);
 				args.Add("time", 0.5f);
 				iTween.moveTo(carOne, args);
-			} else if(selecetIndex == 2) {
+			} else if(selectedIndex == 2) {
 				Hash args = new Hash();
 				args.Add("z", (i - 2) * -5);
 				args.Add("y", 0);
@@ -183,7 +183,7 @@ public class Carshower : MonoBehaviour {
 				iTween.moveTo(carOne, args);
 			} else {
 				Hash args = new Hash();
-				args.Add("z", (i - selecetIndex) * -5);
+				args.Add("z", (i - selectedIndex) * -5);
 				args.Add("y", 0);
 				args.Add("x", 0);
 				args.Add("time", 0.5f);

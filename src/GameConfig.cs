@@ -133,7 +133,7 @@ public class GameConfig : MonoBehaviour {
 					car.price = datas[5];
 					car.unLock = datas[6]=="1";
 					// carData is filled from index 1, matching the CarModel1 key numbering and
-					// Carshower.selecetIndex.
+					// Carshower.selectedIndex.
 					AssetsManager.carData[i]=car;		
 				}
 
@@ -151,16 +151,16 @@ public class GameConfig : MonoBehaviour {
 
 	
 	static public void unlockCar() {
-		CarModel car = (CarModel)AssetsManager.carData[Carshower.selecetIndex];
+		CarModel car = (CarModel)AssetsManager.carData[Carshower.selectedIndex];
 		car.unLock=true;
-		AssetsManager.carData[Carshower.selecetIndex]=car;
+		AssetsManager.carData[Carshower.selectedIndex]=car;
 		// localData is zero-based, so a selected index of n maps to entry n-1 and the key CarModel
 		// n.
-		string item =(string)localData[Carshower.selecetIndex-1];
+		string item =(string)localData[Carshower.selectedIndex-1];
 		string[] items = item.Split("|"[0]);
 		items[6]="1";
-		localData[Carshower.selecetIndex-1]=string.Join("|",items);
-		PlayerPrefs.SetString("CarModel"+Carshower.selecetIndex, (string)localData[Carshower.selecetIndex-1]); 
+		localData[Carshower.selectedIndex-1]=string.Join("|",items);
+		PlayerPrefs.SetString("CarModel"+Carshower.selectedIndex, (string)localData[Carshower.selectedIndex-1]); 
 		SelectCarUI.instance.StartCoroutine(SelectCarUI.instance.changeSelect());		
 	} 
 	

@@ -75,7 +75,7 @@ public class Player : MonoBehaviour
         Application.targetFrameRate = 60;
         GameOver = false;
         setInstance(this);
-        Debug.Log("Start selecetIndex:" + Carshower.selecetIndex);
+        Debug.Log("Start selecetIndex:" + Carshower.selectedIndex);
 
         initGameUI();
 
@@ -92,7 +92,7 @@ public class Player : MonoBehaviour
     public virtual IEnumerator initPlayer()
     {
         GameObject car = GameObject.Find("car");
-        selectedCar = GameObject.Find("motoModel" + Carshower.selecetIndex);
+        selectedCar = GameObject.Find("motoModel" + Carshower.selectedIndex);
         selectedCar.transform.position = car.transform.position;
         selectedCar.transform.parent = transform;
         selectedCar.tag = "Car";
@@ -100,7 +100,7 @@ public class Player : MonoBehaviour
         Destroy(car);
         Destroy(GameObject.Find("Cars"));
 
-        object tempObj = AssetsManager.carData[Carshower.selecetIndex];
+        object tempObj = AssetsManager.carData[Carshower.selectedIndex];
         carData = (CarModel)tempObj;
         // Car stats are stored as strings; int.Parse throws on anything non-numeric.
         life = int.Parse(carData.life);
@@ -311,9 +311,9 @@ public class Player : MonoBehaviour
     }
     private static void activeMoto()
     {
-        if (GameObject.Find("moto" + Carshower.selecetIndex))
+        if (GameObject.Find("moto" + Carshower.selectedIndex))
         {
-            GameObject.Find("moto" + Carshower.selecetIndex).transform.active = false;
+            GameObject.Find("moto" + Carshower.selectedIndex).transform.active = false;
         }
     }
     public static void activePlayer(bool boo)

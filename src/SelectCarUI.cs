@@ -6,7 +6,7 @@ using UnityScript.Lang;
 
 /// <summary>
 /// Car-selection panel: shows stats, coins, price and lock state for the car at
-/// Carshower.selecetIndex, and handles buy, play and back.
+/// Carshower.selectedIndex, and handles buy, play and back.
 /// </summary>
 [Serializable]
 public class SelectCarUI : MonoBehaviour
@@ -98,7 +98,7 @@ public class SelectCarUI : MonoBehaviour
     /// </summary>
     private bool checkCoins()
     {
-        object carItem = AssetsManager.carData[Carshower.selecetIndex];
+        object carItem = AssetsManager.carData[Carshower.selectedIndex];
         if (!(carItem is CarModel)) carItem = RuntimeServices.Coerce(carItem, typeof(CarModel));
         CarModel carData = (CarModel)carItem;
         if (RuntimeServices.EqualityOperator(carData, null))
@@ -126,7 +126,7 @@ public class SelectCarUI : MonoBehaviour
     public virtual System.Collections.IEnumerator changeSelect()
     {
         if (RuntimeServices.EqualityOperator(AssetsManager.carData, null)) yield break;
-        object carItem = AssetsManager.carData[Carshower.selecetIndex];
+        object carItem = AssetsManager.carData[Carshower.selectedIndex];
         if (!(carItem is CarModel)) carItem = RuntimeServices.Coerce(carItem, typeof(CarModel));
         CarModel carData = (CarModel)carItem;
         if (RuntimeServices.EqualityOperator(carData, null)) yield break;
@@ -149,15 +149,15 @@ public class SelectCarUI : MonoBehaviour
         CTRL_label.transform.localScale = controlScale;
         CoinNum_label.SendMessage("setText", RuntimeServices.op_Addition(PlayerPrefs.GetInt("coins"), string.Empty));
         // carIsLock returning false shows the price, as in "COIN: 500"; true shows "OWNED".
-        Price_label.SendMessage("setText", !AssetsManager.carIsLock(Carshower.selecetIndex) ? RuntimeServices.op_Addition("COIN: ", carData.price) : "OWNED");
+        Price_label.SendMessage("setText", !AssetsManager.carIsLock(Carshower.selectedIndex) ? RuntimeServices.op_Addition("COIN: ", carData.price) : "OWNED");
         // Car indices start at 1, so element j-1 of locks and Points belongs to car j; locks must
         // be at least as long as Points.
         int j = 1;
         while (j <= ((System.Array)Points).Length)
         {
             locks[j - 1].SetActiveRecursively(!AssetsManager.carIsLock(j));
-            Points[j - 1].SetActiveRecursively(j == Carshower.selecetIndex);
-            if (j == Carshower.selecetIndex)
+            Points[j - 1].SetActiveRecursively(j == Carshower.selectedIndex);
+            if (j == Carshower.selectedIndex)
             {
                 Play_Button.SetActiveRecursively(AssetsManager.carIsLock(j));
                 Buy_Button.SetActiveRecursively(!AssetsManager.carIsLock(j));
@@ -167,7 +167,7 @@ public class SelectCarUI : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         // The overlay alpha is 0 when carIsLock is true and 1 otherwise, set only after a
         // half-second delay.
-        int lockAlpha = AssetsManager.carIsLock(Carshower.selecetIndex) ? 0 : 1;
+        int lockAlpha = AssetsManager.carIsLock(Carshower.selectedIndex) ? 0 : 1;
         Color lockColor = GameObject.Find("LockMC").guiTexture.color;
         lockColor.a = lockAlpha;
         GameObject.Find("LockMC").guiTexture.color = lockColor;

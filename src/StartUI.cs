@@ -122,7 +122,7 @@ public class StartUI : MonoBehaviour {
 	{
 		anchor2.SetActiveRecursively(true);
 		setCarsLocation();
-		Carshower.selecetIndex = 1;
+		Carshower.selectedIndex = 1;
 		SelectCarUI.instance.StartCoroutine(SelectCarUI.instance.changeSelect());
 		welcomePanel.SetActiveRecursively(false);
 		exitConfirmPanel.SetActiveRecursively(false);

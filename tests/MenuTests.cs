@@ -34,12 +34,12 @@ public class MenuTests : Play
 	public void ShowroomOpensAtBikeOneAndStepsThroughStatsPriceAndLock()
 	{
 		Showroom();
-		Assert.Equal(1, Carshower.selecetIndex);
+		Assert.Equal(1, Carshower.selectedIndex);
 		Assert.Equal("OWNED", Find("Price_label").guiText.text);
 		Assert.Equal(100, Find("ACC_label").transform.localScale.x);
 		Assert.Null(Find("lock1"));
 		Run("click SelectCarUI onNextClick", "wait 0.6");
-		Assert.Equal(2, Carshower.selecetIndex);
+		Assert.Equal(2, Carshower.selectedIndex);
 		Assert.Null(Find("Point1"));
 		Assert.True(Find("Point2").active);
 		Assert.Equal("COIN: 1250", Find("Price_label").guiText.text);
@@ -57,16 +57,16 @@ public class MenuTests : Play
 	{
 		Showroom();
 		Run("swipe -150", "wait 0.6");
-		Assert.Equal(2, Carshower.selecetIndex);
+		Assert.Equal(2, Carshower.selectedIndex);
 		Run("swipe 150", "wait 0.6");
-		Assert.Equal(1, Carshower.selecetIndex);
+		Assert.Equal(1, Carshower.selectedIndex);
 	}
 
 	[Fact]
 	public void NextToBikeFourPutsItInFront()
 	{
 		Showroom(4);
-		Assert.Equal(4, Carshower.selecetIndex);
+		Assert.Equal(4, Carshower.selectedIndex);
 		Assert.Equal(0, At("che4").z, 3);
 		Assert.Equal(5, At("che3").z, 3);
 	}

@@ -152,9 +152,9 @@ public class RuleTests : Play
 	{
 		Showroom();
 		Run("click SelectCarUI onPrevClick", "wait 0.6");
-		Assert.Equal(1, Carshower.selecetIndex);
+		Assert.Equal(1, Carshower.selectedIndex);
 		Showroom(7);
-		Assert.Equal(6, Carshower.selecetIndex);
+		Assert.Equal(6, Carshower.selectedIndex);
 		Assert.Equal(0, At("che6").z, 3);
 	}
 }
