@@ -7,10 +7,10 @@ public class Trigger : MonoBehaviour
 	public bool isBonus;
 	public int BonusType = 1;
 	
-	private GameObject _gameObejct;
+	private GameObject _gameObject;
 	void Awake()
 	{
-		_gameObejct = gameObject;
+		_gameObject = gameObject;
 	}
 	
 	
@@ -19,24 +19,24 @@ public class Trigger : MonoBehaviour
 			// A bonus item is picked up: type 1 makes the player invisible, 2 is the magnet.
 			if (isBonus) {
 				MainGameUI.instance.StartCoroutine(BonusType == 1 ? MainGameUI.instance.getInvisible() : MainGameUI.instance.getMegnet());
-				Destroy(_gameObejct);
+				Destroy(_gameObject);
 				ItemManager.ItemId = 0;
 				return;
 			}
 			// A bike hitting the player is ignored here.
-			if(_gameObejct.tag == "Moto"){
+			if(_gameObject.tag == "Moto"){
 				return ;
 			}
 			// While invincible or powered up, a hit costs no life and starts no animation.
 			if (!Player.invincible && !Player.powerup_invisible) {
 					Player.life--;
-					StartCoroutine(CollideAnimation(other.gameObject, _gameObejct));
+					StartCoroutine(CollideAnimation(other.gameObject, _gameObject));
 					Pause.Begin();
-					((_gameObejct.GetComponent(typeof(Move))) as Move).isSleep = true;
+					((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = true;
 			}
 	      	
 		} else if(checkIsEnemy(other.gameObject)){
-			StartCoroutine(collideAnimation(other.gameObject, _gameObejct));
+			StartCoroutine(collideAnimation(other.gameObject, _gameObject));
 		}
 			
 		
@@ -46,13 +46,13 @@ public class Trigger : MonoBehaviour
 	/// True when both objects are tagged Enemy or Moto in any pairing.
 	/// </summary>
 	private bool checkIsEnemy(GameObject other){
-		if (other.tag == "Enemy" && _gameObejct.tag == "Enemy") {
+		if (other.tag == "Enemy" && _gameObject.tag == "Enemy") {
 			return true;
-		} else if(other.tag == "Enemy" && _gameObejct.tag == "Moto"){
+		} else if(other.tag == "Enemy" && _gameObject.tag == "Moto"){
 			return true;
-		} else if(other.tag == "Moto" && _gameObejct.tag == "Enemy"){
+		} else if(other.tag == "Moto" && _gameObject.tag == "Enemy"){
 			return true;
-		}else if(other.tag == "Moto" && _gameObejct.tag == "Moto"){
+		}else if(other.tag == "Moto" && _gameObject.tag == "Moto"){
 			return true;
 		}else {
 			return false;
@@ -71,22 +71,22 @@ public class Trigger : MonoBehaviour
 		} else {
 				flag = 1;
 		}	
-		((_gameObejct.GetComponent(typeof(Move))) as Move).isSleep = true;
+		((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = true;
    			for(int i=0;i<300;i+=8){
 				yield return new WaitForSeconds(0.01f);
-					_gameObejct.transform.rotation = Quaternion.Euler(270f, -i*flag, -i*flag*0.1f);
-					float newX = _gameObejct.transform.position.x+0.5f*flag*Player.ratio;
-					Vector3 positionX = _gameObejct.transform.position;
+					_gameObject.transform.rotation = Quaternion.Euler(270f, -i*flag, -i*flag*0.1f);
+					float newX = _gameObject.transform.position.x+0.5f*flag*Player.ratio;
+					Vector3 positionX = _gameObject.transform.position;
 					positionX.x = newX;
-					_gameObejct.transform.position = positionX;
+					_gameObject.transform.position = positionX;
 
-					double newZ = _gameObejct.transform.position.z+0.8f*Player.getRatio();
-					Vector3 positionZ = _gameObejct.transform.position;
+					double newZ = _gameObject.transform.position.z+0.8f*Player.getRatio();
+					Vector3 positionZ = _gameObject.transform.position;
 					positionZ.z = (float)newZ;
-					_gameObejct.transform.position = positionZ;
+					_gameObject.transform.position = positionZ;
 			}
-			EnemyManager.ResetEnemy(_gameObejct);
-    			((_gameObejct.GetComponent(typeof(Move))) as Move).isSleep = false;
+			EnemyManager.ResetEnemy(_gameObject);
+    			((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = false;
    	}
    	
    	/// <summary>
@@ -105,28 +105,28 @@ public class Trigger : MonoBehaviour
 		
    		((target2.GetComponent(typeof(Move))) as Move).isSleep = true;
 		Player.Trigger();
-		if(_gameObejct.tag != "Police"){
-			if(_gameObejct.tag == "Enemy"){
+		if(_gameObject.tag != "Police"){
+			if(_gameObject.tag == "Enemy"){
    				for(int i=0;i<360;i+=8){
 					yield return new WaitForSeconds(0.01f);
-						float newZ = _gameObejct.transform.position.z+0.1f;
-						Vector3 positionZ = _gameObejct.transform.position;
+						float newZ = _gameObject.transform.position.z+0.1f;
+						Vector3 positionZ = _gameObject.transform.position;
 						positionZ.z = newZ;
-						_gameObejct.transform.position = positionZ;
+						_gameObject.transform.position = positionZ;
 				}
-	   			((_gameObejct.GetComponent(typeof(Move))) as Move).isSleep = false;	
-		}else if(_gameObejct.tag == "Moto"){
-			((_gameObejct.GetComponent(typeof(Move))) as Move).isSleep = true;
+	   			((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = false;	
+		}else if(_gameObject.tag == "Moto"){
+			((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = true;
 			// A hit bike is set to a fixed tipped-over pose and slides 0.5 per step (22.5 units)
 			// without waking again.
-			_gameObejct.transform.rotation = Quaternion.Euler(341.728f, 52.89777f, 90.31053f);
+			_gameObject.transform.rotation = Quaternion.Euler(341.728f, 52.89777f, 90.31053f);
 			
 			for(int i=0;i<360;i+=8){
 				yield return new WaitForSeconds(0.01f);
-					float newZ = _gameObejct.transform.position.z+0.5f;
-					Vector3 positionZ = _gameObejct.transform.position;
+					float newZ = _gameObject.transform.position.z+0.5f;
+					Vector3 positionZ = _gameObject.transform.position;
 					positionZ.z = newZ;
-					_gameObejct.transform.position = positionZ;
+					_gameObject.transform.position = positionZ;
 			}
 		}
 		}
@@ -139,13 +139,13 @@ public class Trigger : MonoBehaviour
    	public virtual IEnumerator  OnKick (){
    		for(int i=0;i<360;i+=8){
 				yield return new WaitForSeconds(0.01f);
-					float newX = _gameObejct.transform.position.x+0.5f;
-					Vector3 positionX = _gameObejct.transform.position;
+					float newX = _gameObject.transform.position.x+0.5f;
+					Vector3 positionX = _gameObject.transform.position;
 					positionX.x = newX;
-					_gameObejct.transform.position = positionX;
+					_gameObject.transform.position = positionX;
 			}
    		yield return new WaitForSeconds (0.35f);
-   		EnemyManager.ResetEnemy(_gameObejct);
+   		EnemyManager.ResetEnemy(_gameObject);
    	}
 	
 	void  Main (){
