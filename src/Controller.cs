@@ -69,7 +69,7 @@ public class Controller : MonoBehaviour {
 			
 			
 			// Forward speed is PLAYR_SPEED × 0.01 × ratio, so 1.1 units per step at ratio 1.
-			double z =_transform.position.z + Constant.PLAYR_SPEED * 0.01f * Player.getRatio() * Player.getTimeDelea();
+			double z =_transform.position.z + Constant.PLAYR_SPEED * 0.01f * Player.getRatio() * Player.getTimeFactor();
 			
 			var tempPosZ = _transform.position;
 			tempPosZ.z = (float)z;

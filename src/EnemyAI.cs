@@ -28,7 +28,7 @@ public class EnemyAI : MonoBehaviour {
 				if ((_gameObject.GetComponent("Move") as Move).isSleep) {
 					return;
 				}
-				var x = transform.position.x + (player.transform.position.x - _gameObject.transform.position.x) * 0.015f * Player.getTimeDelea();
+				var x = transform.position.x + (player.transform.position.x - _gameObject.transform.position.x) * 0.015f * Player.getTimeFactor();
 				var tempPos = transform.position;
 				tempPos.x = (float)x;
 				transform.position = tempPos;

@@ -26,7 +26,7 @@ public class Move : MonoBehaviour {
 	public virtual void Update () {
 		if (Player.gameState == Constant.State_Normal && !Player.isSleep && !isSleep) {
 			Vector3 pos = transform.position;
-			pos.z += (float)(speed * 0.01f * Player.getTimeDelea());
+			pos.z += (float)(speed * 0.01f * Player.getTimeFactor());
 			transform.position = pos;
 			
 			if (pos.z < _player.transform.position.z - 20) {

@@ -262,7 +262,7 @@ public class Player : MonoBehaviour
         return _ratio;
     }
 	
-    public static double getTimeDelea()
+    public static double getTimeFactor()
     {
         // Grows 0.02 per second since gameTime, clamped to 1..2. It stays 1 for the first 50
         // seconds and reaches 2 at 100 seconds.
