@@ -19,7 +19,7 @@ public class Constant : MonoBehaviour {
 	[System.NonSerialized]
 	public static int MaxSpeed = 320;
 	[System.NonSerialized]
-	public static int PLAYR_SPEED = 110;
+	public static int PLAYER_SPEED = 110;
 	
 	[System.NonSerialized]
 	public static string ENGLISH = "en/";

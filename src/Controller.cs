@@ -68,8 +68,8 @@ public class Controller : MonoBehaviour {
 			_transform.position = tempPos;
 			
 			
-			// Forward speed is PLAYR_SPEED × 0.01 × ratio, so 1.1 units per step at ratio 1.
-			double z =_transform.position.z + Constant.PLAYR_SPEED * 0.01f * Player.getRatio() * Player.getTimeFactor();
+			// Forward speed is PLAYER_SPEED × 0.01 × ratio, so 1.1 units per step at ratio 1.
+			double z =_transform.position.z + Constant.PLAYER_SPEED * 0.01f * Player.getRatio() * Player.getTimeFactor();
 			
 			var tempPosZ = _transform.position;
 			tempPosZ.z = (float)z;

@@ -46,14 +46,14 @@ public class ObjectFllow : MonoBehaviour
                     if (Player.getRatio() < 0.8f)
                     {
                         //增加玩家速度倍率倍速度
-                        double temp1 = (_transform.position.z + Constant.PLAYR_SPEED * 0.01f * Player.getRatio() * Player.getTimeFactor());
+                        double temp1 = (_transform.position.z + Constant.PLAYER_SPEED * 0.01f * Player.getRatio() * Player.getTimeFactor());
                         var tempPos = _transform.position;
                         tempPos.z = (float)temp1;
                         _transform.position = tempPos;
                     }
                     else if (Player.getRatio() + 0.02f > 1.1f)
                     {//操过1.1倍后，最大速度是1.1
-                        double temp1 = (_transform.position.z + Constant.PLAYR_SPEED * 0.01f * 1.1f * Player.getTimeFactor());
+                        double temp1 = (_transform.position.z + Constant.PLAYER_SPEED * 0.01f * 1.1f * Player.getTimeFactor());
                         var tempPos = _transform.position;
                         tempPos.z = (float)temp1;
                         _transform.position = tempPos;
@@ -62,8 +62,8 @@ public class ObjectFllow : MonoBehaviour
                     {//小于1.1就增加0.02倍
                         // Below ratio 0.8 the police matches the player's ratio. From 0.8 up it
                         // runs 0.02 faster, capped at 1.1. At ratio 0.9 with time factor 1 it
-                        // moves PLAYR_SPEED*0.01*0.92 per frame.
-                        double temp1 = (_transform.position.z + Constant.PLAYR_SPEED * 0.01f * (Player.getRatio() + 0.02f) * Player.getTimeFactor());
+                        // moves PLAYER_SPEED*0.01*0.92 per frame.
+                        double temp1 = (_transform.position.z + Constant.PLAYER_SPEED * 0.01f * (Player.getRatio() + 0.02f) * Player.getTimeFactor());
                         var tempPos = _transform.position;
                         tempPos.z = (float)temp1;
                         _transform.position = tempPos;
