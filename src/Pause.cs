@@ -26,7 +26,7 @@ public class Pause : MonoBehaviour
     /// </summary>
     public static void Begin()
     {
-        SoundManager.playSound(SoundManager.DESTRY);
+        SoundManager.playSound(SoundManager.DESTROY);
         isEnabled = true;
         startTime = Time.time;
         Controller.isControlAble = false;

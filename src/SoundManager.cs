@@ -9,7 +9,7 @@ public class SoundManager : MonoBehaviour
 	public static int BUTTON = 11;
 	public static int RUN = 12;
 	public static int SPEED_RUN = 13;
-	public static int DESTRY = 14;
+	public static int DESTROY = 14;
 	public static int COIN = 15;
 	public static int STOP_SOUND = 16;
 	public static int DIDI = 17;
@@ -20,10 +20,10 @@ public class SoundManager : MonoBehaviour
 	static AudioSource buttonBGM;
 	static AudioSource startBGM;
 	static AudioSource selectBGM;
-	static AudioSource stopBMG;
+	static AudioSource stopBGM;
 	static AudioSource coinBGM;
-	static AudioSource destryBGM;
-	static AudioSource deafultBGM;
+	static AudioSource destroyBGM;
+	static AudioSource defaultBGM;
 	static AudioSource speedBGM;
 	static AudioSource didiBGM;
 	static AudioSource colliderBGM;
@@ -46,10 +46,10 @@ public class SoundManager : MonoBehaviour
 		startBGM = stt;
 		SoundThread.startBGM = stt;
 		selectBGM=slt;
-		stopBMG = stp;
+		stopBGM = stp;
 		coinBGM = coin;
-		destryBGM = dst;
-		deafultBGM = dft;
+		destroyBGM = dst;
+		defaultBGM = dft;
 		speedBGM = spd;
 		didiBGM = didi;
 		colliderBGM = col;
@@ -71,17 +71,17 @@ public class SoundManager : MonoBehaviour
 		// already playing, so their repeated calls do not overlap.
 		if(chooseBg == BUTTON){
 			buttonBGM.Play();
-		} else if(chooseBg == DESTRY){
-			destryBGM.Play();
+		} else if(chooseBg == DESTROY){
+			destroyBGM.Play();
 		} else if(chooseBg == COIN){
 			coinBGM.Play();
 		} else if(chooseBg == STOP_SOUND){
-			if (!stopBMG.isPlaying) {
-					stopBMG.Play ();
+			if (!stopBGM.isPlaying) {
+					stopBGM.Play ();
 			}
-		}else if(chooseBg == DESTRY){
-			if(!destryBGM.isPlaying){
-				destryBGM.Play();
+		}else if(chooseBg == DESTROY){
+			if(!destroyBGM.isPlaying){
+				destroyBGM.Play();
 			} 
 		} else if(chooseBg == DIDI){
 			if(!didiBGM.isPlaying){
@@ -170,9 +170,9 @@ public class SoundManager : MonoBehaviour
 				buttonBGM.Stop();
 			}
 		}
-		if(destryBGM){
-			if(destryBGM.isPlaying){
-				destryBGM.Stop();
+		if(destroyBGM){
+			if(destroyBGM.isPlaying){
+				destroyBGM.Stop();
 			}
 			
 		}
@@ -181,9 +181,9 @@ public class SoundManager : MonoBehaviour
 				coinBGM.Stop();
 			}
 		}
-		if (stopBMG) {
-			if(stopBMG.isPlaying){
-				stopBMG.Stop();
+		if (stopBGM) {
+			if(stopBGM.isPlaying){
+				stopBGM.Stop();
 			}
 		}
 		if (didiBGM) {
@@ -206,9 +206,9 @@ public class SoundManager : MonoBehaviour
 				speedBGM.Stop ();
 			}
 		}
-		if (deafultBGM) {
-			if (deafultBGM.isPlaying) {
-				deafultBGM.Stop ();
+		if (defaultBGM) {
+			if (defaultBGM.isPlaying) {
+				defaultBGM.Stop ();
 			}
 		}
  
@@ -226,19 +226,19 @@ public class SoundManager : MonoBehaviour
 			if (speedBGM.isPlaying) {
 				speedBGM.Stop ();
 			}
-			if (!deafultBGM.isPlaying) {
-				deafultBGM.Play();
+			if (!defaultBGM.isPlaying) {
+				defaultBGM.Play();
 			}
 		} else if (id == SPEED_RUN) {
-			if (deafultBGM.isPlaying) {
-				deafultBGM.Stop ();
+			if (defaultBGM.isPlaying) {
+				defaultBGM.Stop ();
 			}
 			if (!speedBGM.isPlaying) {
 				speedBGM.Play ();
 			}
 		}  else {
-			if (deafultBGM.isPlaying) {
-				deafultBGM.Stop ();
+			if (defaultBGM.isPlaying) {
+				defaultBGM.Stop ();
 			}
 			if (speedBGM.isPlaying) {
 				speedBGM.Stop ();
