@@ -165,7 +165,7 @@ public class MainGameUI : MonoBehaviour
 		PauseBar.transform.localPosition = PauseBarT;
 		// Play resumes only here, after the panels have left the screen.
 		Player.gameState = Constant.State_Normal;
-		gameResurm ();
+		gameResume ();
 	}
 	/// <summary>
 	/// Closes the rank list and slides back whichever panel opened it, using isFromOver and
@@ -401,7 +401,7 @@ public class MainGameUI : MonoBehaviour
 		pausePanel.transform.localPosition = pausePanelT;
 		
 	}
-	public void gameResurm(){
+	public void gameResume(){
              
 
 	}
@@ -651,8 +651,8 @@ public class MainGameUI : MonoBehaviour
 	/// <summary>
 	/// Shares powerupTime with the other power-up, so picking one resets the timer of both.
 	/// </summary>
-	public IEnumerator getMegnet(){
-		Player.powerup_megnet = true;
+	public IEnumerator getMagnet(){
+		Player.powerup_magnet = true;
 		Player.powerupTime = Time.time;
 		itemIcon1.SetActiveRecursively(false);
 		itemIcon2.SetActiveRecursively(true);

@@ -34,7 +34,7 @@ public class Pause : MonoBehaviour
         Player.invincible = true;
         Player.ratio = 0;
         Player.getHurt = true;
-        Player.powerup_megnet = false;
+        Player.powerup_magnet = false;
         Player.powerup_invincible = false;
         Player.powerup_invisible = false;
 		

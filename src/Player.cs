@@ -21,7 +21,7 @@ public class Player : MonoBehaviour
     public static bool isSleep;
 	
     public static bool powerup_invincible;
-    public static bool powerup_megnet;
+    public static bool powerup_magnet;
     public static bool powerup_invisible;
     public static float powerupTime;
     public static int gameState;
@@ -166,7 +166,7 @@ public class Player : MonoBehaviour
         ItemManager.ItemId = 0;
         powerupTime = Time.time;
         powerup_invincible = false;
-        powerup_megnet = false;
+        powerup_magnet = false;
         powerup_invisible = false;
         powerupTime = 0;
 		

@@ -9,7 +9,7 @@ public class PowerupIcon : MonoBehaviour
     }
     public virtual void Update()
     {
-        if (Player.powerup_invincible || Player.powerup_megnet || Player.powerup_invisible)
+        if (Player.powerup_invincible || Player.powerup_magnet || Player.powerup_invisible)
         {
             Color _color = guiTexture.color;
             _color.a = 1;

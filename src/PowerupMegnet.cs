@@ -8,7 +8,7 @@ public class PowerupMegnet : MonoBehaviour
     }
     public virtual void Update()
     {
-        if (Player.powerup_megnet)
+        if (Player.powerup_magnet)
         {
             GameObject _player = GameObject.Find(Constant.Player);
 

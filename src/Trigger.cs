@@ -18,7 +18,7 @@ public class Trigger : MonoBehaviour
 		if (other.gameObject.tag == "Player") {
 			// A bonus item is picked up: type 1 makes the player invisible, 2 is the magnet.
 			if (isBonus) {
-				MainGameUI.instance.StartCoroutine(BonusType == 1 ? MainGameUI.instance.getInvisible() : MainGameUI.instance.getMegnet());
+				MainGameUI.instance.StartCoroutine(BonusType == 1 ? MainGameUI.instance.getInvisible() : MainGameUI.instance.getMagnet());
 				Destroy(_gameObject);
 				ItemManager.ItemId = 0;
 				return;

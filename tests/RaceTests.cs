@@ -104,7 +104,7 @@ public class RaceTests : Play
 		Place("Player", At(item.name).x, At("Player").z);
 		Run("wait 8");
 		Assert.Equal(type == 1, Player.powerup_invisible);
-		Assert.Equal(type == 2, Player.powerup_megnet);
+		Assert.Equal(type == 2, Player.powerup_magnet);
 		Assert.True(Find("itemIcon" + type).active);
 		Assert.False(item);
 		Assert.NotEqual(0, ItemManager.ItemId);
