@@ -92,10 +92,9 @@ public class AssetsManager : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Despite the name, returns true when the car is unlocked; an empty or non-CarModel slot reads
-	/// as locked.
+	/// An empty or non-CarModel slot reads as locked.
 	/// </summary>
-	public static bool carIsLock(int index){
+	public static bool carIsUnlocked(int index){
 		var car = carData[index] as  CarModel;
 		if (car != null) {
 			return car.unLock;

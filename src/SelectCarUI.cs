@@ -148,26 +148,26 @@ public class SelectCarUI : MonoBehaviour
         controlScale.x = controlValue;
         CTRL_label.transform.localScale = controlScale;
         CoinNum_label.SendMessage("setText", RuntimeServices.op_Addition(PlayerPrefs.GetInt("coins"), string.Empty));
-        // carIsLock returning false shows the price, as in "COIN: 500"; true shows "OWNED".
-        Price_label.SendMessage("setText", !AssetsManager.carIsLock(Carshower.selectedIndex) ? RuntimeServices.op_Addition("COIN: ", carData.price) : "OWNED");
+        // carIsUnlocked returning false shows the price, as in "COIN: 500"; true shows "OWNED".
+        Price_label.SendMessage("setText", !AssetsManager.carIsUnlocked(Carshower.selectedIndex) ? RuntimeServices.op_Addition("COIN: ", carData.price) : "OWNED");
         // Car indices start at 1, so element j-1 of locks and Points belongs to car j; locks must
         // be at least as long as Points.
         int j = 1;
         while (j <= ((System.Array)Points).Length)
         {
-            locks[j - 1].SetActiveRecursively(!AssetsManager.carIsLock(j));
+            locks[j - 1].SetActiveRecursively(!AssetsManager.carIsUnlocked(j));
             Points[j - 1].SetActiveRecursively(j == Carshower.selectedIndex);
             if (j == Carshower.selectedIndex)
             {
-                Play_Button.SetActiveRecursively(AssetsManager.carIsLock(j));
-                Buy_Button.SetActiveRecursively(!AssetsManager.carIsLock(j));
+                Play_Button.SetActiveRecursively(AssetsManager.carIsUnlocked(j));
+                Buy_Button.SetActiveRecursively(!AssetsManager.carIsUnlocked(j));
             }
             j++;
         }
         yield return new WaitForSeconds(0.5f);
-        // The overlay alpha is 0 when carIsLock is true and 1 otherwise, set only after a
+        // The overlay alpha is 0 when carIsUnlocked is true and 1 otherwise, set only after a
         // half-second delay.
-        int lockAlpha = AssetsManager.carIsLock(Carshower.selectedIndex) ? 0 : 1;
+        int lockAlpha = AssetsManager.carIsUnlocked(Carshower.selectedIndex) ? 0 : 1;
         Color lockColor = GameObject.Find("LockMC").guiTexture.color;
         lockColor.a = lockAlpha;
         GameObject.Find("LockMC").guiTexture.color = lockColor;

@@ -78,13 +78,13 @@ public class MenuTests : Play
 		Showroom(3);
 		Run("click SelectCarUI onBuyClick", "wait 0.6");
 		Assert.Equal(2000, PlayerPrefs.GetInt("coins"));
-		Assert.False(AssetsManager.carIsLock(3));
+		Assert.False(AssetsManager.carIsUnlocked(3));
 		Run("click SelectCarUI onPrevClick", "wait 0.6", "click SelectCarUI onBuyClick", "wait 0.6");
 		Assert.Equal(750, PlayerPrefs.GetInt("coins"));
 		Assert.Equal("OWNED", Find("Price_label").guiText.text);
 		Assert.True(Find("Play_Button").active);
 		Restart();
-		Assert.True(AssetsManager.carIsLock(2));
+		Assert.True(AssetsManager.carIsUnlocked(2));
 		Assert.Equal(750, PlayerPrefs.GetInt("coins"));
 	}
 
@@ -169,8 +169,8 @@ public class MenuTests : Play
 		{
 			Assert.True(AssetsManager.loadXML());
 			Assert.False(AssetsManager.loadXML());
-			Assert.True(AssetsManager.carIsLock(1));
-			Assert.False(AssetsManager.carIsLock(2));
+			Assert.True(AssetsManager.carIsUnlocked(1));
+			Assert.False(AssetsManager.carIsUnlocked(2));
 			Assert.Equal("7500", ((CarModel)AssetsManager.carData[6]).price);
 			AssetsManager.unlockCar(2);
 			AssetsManager.checkTop(900);
