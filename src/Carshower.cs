@@ -18,7 +18,7 @@ public class Carshower : MonoBehaviour {
 	
 	Array carList = new Array();
 	Vector2 oldLocal = new Vector2();
-	bool teached = false;
+	bool touched = false;
 	
 	public Carshower() {
 		float speed = 1.5f;
@@ -86,26 +86,26 @@ public class Carshower : MonoBehaviour {
 			if (Input.GetTouch(0).phase == TouchPhase.Began) {
 				oldLocal.x = Input.GetTouch(0).position.x;
 				oldLocal.y = Input.GetTouch(0).position.y;
-				teached = true;
+				touched = true;
 			}
 			
 			if (Input.GetTouch(0).phase == TouchPhase.Ended) {
-				teached = false;	
+				touched = false;	
 			}
         }
 		
-		// A drag of more than 100 pixels counts as one swipe; teached is cleared so one drag moves
+		// A drag of more than 100 pixels counts as one swipe; touched is cleared so one drag moves
 		// only one car.
-		if (teached) {
+		if (touched) {
 			// Swiping right shows the previous car, swiping left the next.
 			if (Input.GetTouch(0).position.x - oldLocal.x > 100) {
 				oldLocal.x = Input.GetTouch(0).position.x;
-				teached = false;
+				touched = false;
 				prevCar();
 				
 			} else if (oldLocal.x - Input.GetTouch(0).position.x > 100) {
 				oldLocal.x = Input.GetTouch(0).position.x;
-				teached = false;
+				touched = false;
 				nextCar();
 				
 			}

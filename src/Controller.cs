@@ -56,9 +56,9 @@ public class Controller : MonoBehaviour {
 			// Example: with tilt 0.5 and rotation 0, rotation z becomes 0.0375.
 			double roundz = _transform.rotation.z + _dis * 0.5f ;
 			
-			var tempRoation = _transform.rotation;
-			tempRoation.z = (float)roundz;
-			_transform.rotation = tempRoation;
+			var tempRotation = _transform.rotation;
+			tempRotation.z = (float)roundz;
+			_transform.rotation = tempRotation;
 		
 			// Lateral drift comes from the z rotation: a rotation of 0.1 moves x by -0.2 per
 			// frame.
@@ -172,9 +172,9 @@ public class Controller : MonoBehaviour {
 			
 		double roundz = _transform.rotation.z + (-dis - _transform.rotation.z) * 0.15f * 0.5f;
 		
-		var tempRoation = _transform.rotation;
-		tempRoation.z = (float)roundz;
-		_transform.rotation = tempRoation;
+		var tempRotation = _transform.rotation;
+		tempRotation.z = (float)roundz;
+		_transform.rotation = tempRotation;
 		
 		float x = _transform.position.x - _transform.rotation.z * 2;
 		var tempPos = _transform.position;
@@ -193,9 +193,9 @@ public class Controller : MonoBehaviour {
 		
 		
 		double roundz = _transform.rotation.z + (dis - _transform.rotation.z) * 0.15f * 0.5f;
-		var tempRoation = _transform.rotation;
-		tempRoation.z = (float)roundz;
-		_transform.rotation = tempRoation;
+		var tempRotation = _transform.rotation;
+		tempRotation.z = (float)roundz;
+		_transform.rotation = tempRotation;
 		
 		float x = _transform.position.x - _transform.rotation.z * 2;
 		var tempPos = _transform.position;

@@ -306,10 +306,10 @@ public class Player : MonoBehaviour
     }
     public static void Hit()
     {
-        activeMoto();
+        hideMoto();
         ((HeroAniManager)GameObject.Find("HeroAnimation").GetComponent(typeof(HeroAniManager))).SendMessage("Hit");
     }
-    private static void activeMoto()
+    private static void hideMoto()
     {
         if (GameObject.Find("moto" + Carshower.selectedIndex))
         {
