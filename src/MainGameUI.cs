@@ -96,17 +96,14 @@ public class MainGameUI : MonoBehaviour
 		gameOverPanel.SetActiveRecursively(false);
 		readyPanel.SetActiveRecursively(false);
 		touchTips.SetActiveRecursively(false);
-		float x1;
 		Vector3 pausePanelT = pausePanel.transform.localPosition;
-		pausePanelT = new Vector3(pausePanelT.x= (x1 = (float)0),pausePanelT.y,pausePanelT.z);
+		pausePanelT.x = 0;
 		pausePanel.transform.localPosition = pausePanelT;
-		float x3;
 		Vector3 rankListPanelT = rankListPanel.transform.localPosition;
-		rankListPanelT = new Vector3(rankListPanelT.x=(x3 = (float)0),rankListPanelT.y,rankListPanelT.z);
+		rankListPanelT.x = 0;
 		rankListPanel.transform.localPosition = rankListPanelT;
-		float x5;
 		Vector3 gameOverPanelT = gameOverPanel.transform.localPosition;
-		gameOverPanelT = new Vector3(gameOverPanelT.x=(x5 = (float)0),gameOverPanelT.y,gameOverPanelT.z);
+		gameOverPanelT.x = 0;
 		gameOverPanel.transform.localPosition = gameOverPanelT;
 	}
 	
@@ -159,9 +156,8 @@ public class MainGameUI : MonoBehaviour
 			"time", 0.1f
 			));
 		yield return new WaitForSeconds (0.1f);
-		float x;
 		Vector3 PauseBarT = PauseBar.transform.localPosition;
-		PauseBarT = new Vector3(PauseBarT.x=(x = -Constant.getRealWidth()),PauseBarT.y,PauseBarT.z);
+		PauseBarT.x = -Constant.getRealWidth();
 		PauseBar.transform.localPosition = PauseBarT;
 		// Play resumes only here, after the panels have left the screen.
 		Player.gameState = Constant.State_Normal;
@@ -233,9 +229,8 @@ public class MainGameUI : MonoBehaviour
 		}
 		if(isFromPause){
 			pausePanel.SetActiveRecursively(true);
-			float x;
 			Vector3 PauseBarT = PauseBar.transform.localPosition;
-			PauseBarT = new Vector3(PauseBarT.x=(x = (float)0),PauseBarT.y,PauseBarT.z);
+			PauseBarT.x = 0;
 			PauseBar.transform.localPosition = PauseBarT;
 			iTween.moveTo(PauseMove1, Hash(
 				"x", 0,
@@ -330,9 +325,8 @@ public class MainGameUI : MonoBehaviour
 		// This wait lets the outgoing slide finish before the rank list appears.
 		yield return new WaitForSeconds (0.1f);
 		rankListPanel.SetActiveRecursively(true);
-		float x7;
 		Vector3 rankListPanelT = rankListPanel.transform.localPosition;
-		rankListPanelT = new Vector3(rankListPanelT.x=(x7 = (float)0),rankListPanelT.y,rankListPanelT.z);
+		rankListPanelT.x = 0;
 		rankListPanel.transform.localPosition = rankListPanelT;
 		iTween.moveTo(RankLeftMove1, Hash(
 			"x", 0,
@@ -372,9 +366,8 @@ public class MainGameUI : MonoBehaviour
 	}
 	public IEnumerator gamePause(){
 		pausePanel.SetActiveRecursively(true);
-		float x;
 		Vector3 PauseBarT = PauseBar.transform.localPosition;
-		PauseBarT = new Vector3(PauseBarT.x=(x = (float)0),PauseBarT.y,PauseBarT.z);
+		PauseBarT.x = 0;
 		PauseBar.transform.localPosition = PauseBarT;
 		iTween.moveTo(PauseMove1, Hash(
 			"x", 0,
@@ -395,9 +388,8 @@ public class MainGameUI : MonoBehaviour
 			"x", 0,
 			"time", 0.1f
 			));
-		float x1;
 		Vector3 pausePanelT = pausePanel.transform.localPosition;
-		pausePanelT = new Vector3(pausePanelT.x=(x1 = (float)0),pausePanelT.y,pausePanelT.z);
+		pausePanelT.x = 0;
 		pausePanel.transform.localPosition = pausePanelT;
 		
 	}
@@ -452,19 +444,16 @@ public class MainGameUI : MonoBehaviour
 		// game-over panel that no longer applies.
 		isFromOver = false;
 		Player.resetGame();
-		float x;
-		Vector3 gameOVerPanelT = gameOverPanel.transform.localPosition;
-		gameOVerPanelT = new Vector3(gameOVerPanelT.x=(x = Constant.getRealWidth()),gameOVerPanelT.y,gameOVerPanelT.z);
-		gameOverPanel.transform.localPosition = gameOVerPanelT;
-		float x9;
+		Vector3 gameOverPanelT = gameOverPanel.transform.localPosition;
+		gameOverPanelT.x = Constant.getRealWidth();
+		gameOverPanel.transform.localPosition = gameOverPanelT;
 		Vector3 GameOverLeftMoveT = GameOverLeftMove.transform.localPosition;
 		// The left and right groups are parked at -900 and +900, outside the visible area, so the
 		// next game-over can slide them in to 0.
-		GameOverLeftMoveT = new Vector3(GameOverLeftMoveT.x=(x9 = -900),GameOverLeftMoveT.y,GameOverLeftMoveT.z);
+		GameOverLeftMoveT.x = -900;
 		GameOverLeftMove.transform.localPosition = GameOverLeftMoveT;
-		float x11;
 		Vector3 GameOverRightMoveT = GameOverRightMove.transform.localPosition;
-		GameOverRightMoveT = new Vector3(GameOverRightMoveT.x=(x11 = 900),GameOverRightMoveT.y,GameOverRightMoveT.z);
+		GameOverRightMoveT.x = 900;
 		GameOverRightMove.transform.localPosition = GameOverRightMoveT;
 		iTween.moveTo(mainGamePanel, Hash(
 			"x", 0,
@@ -526,19 +515,16 @@ public class MainGameUI : MonoBehaviour
 		// handle its own removal.
 		GameObject effect = (GameObject)UnityEngine.Object.Instantiate(addScoreTip,Vector3.zero,Quaternion.identity);
 		effect.transform.parent = mainGamePanel.transform;
-		float x;
 		Vector3 effectT = effect.transform.localScale;
 		// Scale is set one axis at a time to 32 by 32 by 1; the three blocks together give that
 		// final scale.
-		effectT = new Vector3(effectT.x=(x = 32),effectT.y,effectT.z);
+		effectT.x = 32;
 		effect.transform.localScale = effectT;
-		float y;
 		effectT = effect.transform.localScale;
-		effectT = new Vector3(effectT.x,effectT.y=(y = 32),effectT.z);
+		effectT.y = 32;
 		effect.transform.localScale = effectT;
-		float z;
 		effectT = effect.transform.localScale;
-		effectT = new Vector3(effectT.x,effectT.y,effectT.z=(z = 1));
+		effectT.z = 1;
 		effect.transform.localScale = effectT;
 		// Subtracting a negative y offset raises the pop-up 10 units above the shifted point.
 		effect.transform.localPosition = p - new Vector3(0,-10,0);
@@ -562,9 +548,8 @@ public class MainGameUI : MonoBehaviour
 		SoundManager.stopAllSound ();
 		//重玩界面移动
 		readyPanel.SetActiveRecursively(true);
-		float x;
 		Vector3 ReadyPanelT = readyPanel.transform.localPosition;
-		ReadyPanelT = new Vector3(ReadyPanelT.x=(x = (float)0),ReadyPanelT.y,ReadyPanelT.z);
+		ReadyPanelT.x = 0;
 		readyPanel.transform.localPosition = ReadyPanelT;
 
 		SoundManager.playSound (SoundManager.SOUND321);
@@ -588,9 +573,8 @@ public class MainGameUI : MonoBehaviour
 		isFromOver = true;
 		gameOverPanel.SetActiveRecursively(true);
 		GameOverBar.SetActiveRecursively(true);
-		float x;
 		Vector3 gameOverPanelT = gameOverPanel.transform.localPosition;
-		gameOverPanelT = new Vector3(gameOverPanelT.x=(x = (float)0),gameOverPanelT.y,gameOverPanelT.z);
+		gameOverPanelT.x = 0;
 		gameOverPanel.transform.localPosition = gameOverPanelT;
 		iTween.moveTo(GameOverLeftMove1, Hash(
 			"x", 0,
