@@ -54,18 +54,14 @@ public class Carshower : MonoBehaviour {
 		
 		for (int i = 1; i < cn + 1; i++) {
 		
-			int x = 0;
-			
 			Vector3 posVec = GameObject.Find("che" + i).transform.position;
 			
-			posVec.x = x;
+			posVec.x = 0;
 			GameObject.Find("che" + i).transform.position = posVec;
 			
 			
-			int y = 0;
-			
 			posVec = GameObject.Find("che" + i).transform.position;
-			posVec.y = y;
+			posVec.y = 0;
 			GameObject.Find("che" + i).transform.position = posVec;
 			
 			// Cars are lined up 5 units apart along negative z: che1 at 0, che2 at -5, che3 at

@@ -24,9 +24,8 @@ public class CoinTrigger : MonoBehaviour {
 	public IEnumerator OnTriggerEnter(Collider other) {
 		if (other.tag == Constant.Player && Player.gameState == Constant.State_Normal) {
 			GUITexture coin = Instantiate(coinSprite) as GUITexture;
-			int x = 0;
 			Rect r = coin.pixelInset;
-			r.x = x;
+			r.x = 0;
 			coin.pixelInset = r;
 			initPosition();
 			yield return 1;

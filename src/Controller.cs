@@ -125,28 +125,24 @@ public class Controller : MonoBehaviour {
 			}
 			
         } else  if (Time.time > Player.colliderTime + 2 && Player.gameState == Constant.State_Normal) {
-			int xx = 0;
 			var t_pos = _transform.position;
-			t_pos.x = xx;
+			t_pos.x = 0;
 			_transform.position = t_pos;
 			
-			int yy = 0;
 			var t_posY = _transform.position;
 			
-			t_posY.y = yy;
+			t_posY.y = 0;
 			_transform.position = t_posY;
-			int zz = 0;
 			var t_rot = _transform.rotation;
-			t_rot.y = zz;
+			t_rot.y = 0;
 			_transform.rotation = t_rot;
 			
 			var pos = Camera.mainCamera.transform.position;
 			pos.z = _transform.position.z - 8f;
 			Camera.mainCamera.transform.position = pos;
 			
-			int pp = 0;
 			var pos2 = Camera.mainCamera.transform.position;
-			pos2.x = pp;
+			pos2.x = 0;
 			Camera.mainCamera.transform.position = pos2;
 			
 			Player.activePlayer(true);

@@ -100,8 +100,7 @@ public class Player : MonoBehaviour
         Destroy(car);
         Destroy(GameObject.Find("Cars"));
 
-        object tempObj = AssetsManager.carData[Carshower.selectedIndex];
-        carData = (CarModel)tempObj;
+        carData = (CarModel)AssetsManager.carData[Carshower.selectedIndex];
         // Car stats are stored as strings; int.Parse throws on anything non-numeric.
         life = int.Parse(carData.life);
         maxSpeed = (float)speedArr[int.Parse(carData.maxSpeed)];
@@ -111,7 +110,6 @@ public class Player : MonoBehaviour
         for (int i = 1; i <= CarNum; i++)
         {
             Destroy(GameObject.Find("moto" + i));
-            continue;
         }
 
         yield return new WaitForSeconds(0.01f);

@@ -81,9 +81,8 @@ public class SelectCarUI : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
         StartUI.self.setCarsLocation();
         ArchorScript.isSelectBack = true;
-        int alpha = 0;
         Color color = GameObject.Find("LockMC").guiTexture.color;
-        color.a = alpha;
+        color.a = 0;
         GameObject.Find("LockMC").guiTexture.color = color;
     }
 

@@ -38,10 +38,9 @@ public class StartUI : MonoBehaviour {
 			Constant.CUR_LANGUAGE = Constant.CHINESE;
 		else
 			Constant.CUR_LANGUAGE = Constant.ENGLISH;
-		float cutoff = 0;
 		// Alpha 0 keeps the LockMC texture invisible on the start screen.
 		Color c = GameObject.Find("LockMC").guiTexture.color;
-		c.a = cutoff;
+		c.a = 0;
 		GameObject.Find("LockMC").guiTexture.color = c;
 		AdunionIns.Instance.InitAdunionInsCs();
 		AdunionIns.Instance.ShowBannerAdCs(6);
@@ -157,13 +156,11 @@ public class StartUI : MonoBehaviour {
 		GameObject CarShower = GameObject.Find("CarShower");
 		int length = CarShower.transform.childCount;
 			for(int i = 1; i<length+1; i++) {
-			float x1 = 0;
 			Vector3 posX = GameObject.Find("che"+i).transform.position;
-			posX.x = x1;
+			posX.x = 0;
 			GameObject.Find("che"+i).transform.position = posX;
-				float y1 = 0;
 			Vector3 posY = GameObject.Find("che"+i).transform.position;
-			posY.y = y1;
+			posY.y = 0;
 			GameObject.Find("che"+i).transform.position = posY;
 				// Cars are spaced 5 units back along z: che1 at 0, che3 at -10.
 				int z1 =  (i - 1) * -5;
