@@ -26,10 +26,9 @@ public class ReadyUI : MonoBehaviour
 
     public virtual void OnEnable()
     {
-        ReadyUI __context__ = this;
         // Restarts the countdown each time this object is enabled; the full sequence lasts four
         // seconds.
-        StartCoroutine_Auto(__context__.ready());
+        StartCoroutine_Auto(ready());
     }
 
     private System.Collections.IEnumerator ready()

@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -50,9 +49,8 @@ public class SelectCarUI : MonoBehaviour
 
     public virtual void onBuyClick()
     {
-        SelectCarUI __context__ = this;
         // The unlock runs only after checkCoins has already taken the price from the saved coins.
-        if (__context__.checkCoins()) GameConfig.unlockCar();
+        if (checkCoins()) GameConfig.unlockCar();
     }
 
     /// <summary>
@@ -63,20 +61,20 @@ public class SelectCarUI : MonoBehaviour
     {
         GameObject panel3 = ChooseMove3;
         Hash moveArgs3 = new Hash();
-        ((System.Collections.Hashtable)moveArgs3).Add("x", -Constant.getRealWidth());
-        ((System.Collections.Hashtable)moveArgs3).Add("time", 0.1f);
+        moveArgs3.Add("x", -Constant.getRealWidth());
+        moveArgs3.Add("time", 0.1f);
         iTween.moveTo(panel3, moveArgs3);
         yield return new WaitForSeconds(0.05f);
         GameObject panel2 = ChooseMove2;
         Hash moveArgs2 = new Hash();
-        ((System.Collections.Hashtable)moveArgs2).Add("x", -Constant.getRealWidth());
-        ((System.Collections.Hashtable)moveArgs2).Add("time", 0.1f);
+        moveArgs2.Add("x", -Constant.getRealWidth());
+        moveArgs2.Add("time", 0.1f);
         iTween.moveTo(panel2, moveArgs2);
         yield return new WaitForSeconds(0.05f);
         GameObject panel1 = ChooseMove1;
         Hash moveArgs1 = new Hash();
-        ((System.Collections.Hashtable)moveArgs1).Add("x", -Constant.getRealWidth());
-        ((System.Collections.Hashtable)moveArgs1).Add("time", 0.1f);
+        moveArgs1.Add("x", -Constant.getRealWidth());
+        moveArgs1.Add("time", 0.1f);
         iTween.moveTo(panel1, moveArgs1);
         yield return new WaitForSeconds(0.1f);
         StartUI.self.setCarsLocation();
@@ -97,10 +95,8 @@ public class SelectCarUI : MonoBehaviour
     /// </summary>
     private bool checkCoins()
     {
-        object carItem = AssetsManager.carData[Carshower.selectedIndex];
-        if (!(carItem is CarModel)) carItem = RuntimeServices.Coerce(carItem, typeof(CarModel));
-        CarModel carData = (CarModel)carItem;
-        if (RuntimeServices.EqualityOperator(carData, null))
+        CarModel carData = (CarModel)AssetsManager.carData[Carshower.selectedIndex];
+        if (carData == null)
         {
             return false;
         }
@@ -124,11 +120,9 @@ public class SelectCarUI : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator changeSelect()
     {
-        if (RuntimeServices.EqualityOperator(AssetsManager.carData, null)) yield break;
-        object carItem = AssetsManager.carData[Carshower.selectedIndex];
-        if (!(carItem is CarModel)) carItem = RuntimeServices.Coerce(carItem, typeof(CarModel));
-        CarModel carData = (CarModel)carItem;
-        if (RuntimeServices.EqualityOperator(carData, null)) yield break;
+        if (AssetsManager.carData == null) yield break;
+        CarModel carData = (CarModel)AssetsManager.carData[Carshower.selectedIndex];
+        if (carData == null) yield break;
         // Each stat becomes the bar's x scale times 100, so a stat of 3 gives a scale of 300.
         int accValue = UnityBuiltins.parseInt(carData.aSpeed) * 100;
         Vector3 scale = ACC_label.transform.localScale;
@@ -146,13 +140,13 @@ public class SelectCarUI : MonoBehaviour
         Vector3 controlScale = CTRL_label.transform.localScale;
         controlScale.x = controlValue;
         CTRL_label.transform.localScale = controlScale;
-        CoinNum_label.SendMessage("setText", RuntimeServices.op_Addition(PlayerPrefs.GetInt("coins"), string.Empty));
+        CoinNum_label.SendMessage("setText", PlayerPrefs.GetInt("coins") + string.Empty);
         // carIsUnlocked returning false shows the price, as in "COIN: 500"; true shows "OWNED".
-        Price_label.SendMessage("setText", !AssetsManager.carIsUnlocked(Carshower.selectedIndex) ? RuntimeServices.op_Addition("COIN: ", carData.price) : "OWNED");
+        Price_label.SendMessage("setText", !AssetsManager.carIsUnlocked(Carshower.selectedIndex) ? "COIN: " + carData.price : "OWNED");
         // Car indices start at 1, so element j-1 of locks and Points belongs to car j; locks must
         // be at least as long as Points.
         int j = 1;
-        while (j <= ((System.Array)Points).Length)
+        while (j <= Points.Length)
         {
             locks[j - 1].SetActiveRecursively(!AssetsManager.carIsUnlocked(j));
             Points[j - 1].SetActiveRecursively(j == Carshower.selectedIndex);
