@@ -26,7 +26,7 @@ public class CoinInit : MonoBehaviour {
 		foreach (GameObject go in GameObject.FindGameObjectsWithTag("Coin")) {
 			// The coin list is indexed by each CoinTrigger's id, so ids must be unique and
 			// contiguous from 0 for resetPosition.
-			_coinList[(go.GetComponent("CoinTrigger") as CoinTrigger).id] = go;
+			_coinList[go.GetComponent<CoinTrigger>().id] = go;
 		}
 	}
 	

@@ -25,7 +25,7 @@ public class EnemyAI : MonoBehaviour {
 		if (Player.distance > 1000) {
 			var z = gameObject.transform.position.z - player.transform.position.z;
 			if (z < 50 && z > 0) {
-				if ((_gameObject.GetComponent("Move") as Move).isSleep) {
+				if (_gameObject.GetComponent<Move>().isSleep) {
 					return;
 				}
 				var x = transform.position.x + (player.transform.position.x - _gameObject.transform.position.x) * 0.015f * Player.getTimeFactor();

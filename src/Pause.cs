@@ -42,7 +42,7 @@ public class Pause : MonoBehaviour
         // Every Coin-tagged object must carry Move, or this throws.
         for (int i = 0, length = _coin.Length; i < length; i++)
         {
-            ((Move)_coin[i].GetComponent(typeof(Move))).isSleep = true;
+            _coin[i].GetComponent<Move>().isSleep = true;
         }
         Player.isSleep = true;
     }
@@ -67,7 +67,7 @@ public class Pause : MonoBehaviour
         GameObject[] _coin = GameObject.FindGameObjectsWithTag("Coin");
         for (int i = 0, length = _coin.Length; i < length; i++)
         {
-            ((Move)_coin[i].GetComponent(typeof(Move))).isSleep = false;
+            _coin[i].GetComponent<Move>().isSleep = false;
         }
 		
         // Game over is raised after coins are unfrozen, once lives reach zero or below.

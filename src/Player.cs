@@ -168,7 +168,7 @@ public class Player : MonoBehaviour
         powerup_invisible = false;
         powerupTime = 0;
 		
-        RoadManager _roadMgr = (RoadManager)GameObject.Find("RoadManager").GetComponent("RoadManager");
+        RoadManager _roadMgr = GameObject.Find("RoadManager").GetComponent<RoadManager>();
         _roadMgr.reset();
         EnemyManager.reset();
         CoinInit.resetPosition();
@@ -300,12 +300,12 @@ public class Player : MonoBehaviour
     {
         // Passes true only when life is exactly 0.
         activePlayer(false);
-        ((HeroAniManager)GameObject.Find("HeroAnimation").GetComponent(typeof(HeroAniManager))).SendMessage("Trigger", (life == 0));
+        GameObject.Find("HeroAnimation").GetComponent<HeroAniManager>().SendMessage("Trigger", (life == 0));
     }
     public static void Hit()
     {
         hideMoto();
-        ((HeroAniManager)GameObject.Find("HeroAnimation").GetComponent(typeof(HeroAniManager))).SendMessage("Hit");
+        GameObject.Find("HeroAnimation").GetComponent<HeroAniManager>().SendMessage("Hit");
     }
     private static void hideMoto()
     {
@@ -319,7 +319,7 @@ public class Player : MonoBehaviour
         isActive = boo;
         if (boo == true)
         {
-            ((HeroAniManager)GameObject.Find("HeroAnimation").GetComponent(typeof(HeroAniManager))).SendMessage("destroy");
+            GameObject.Find("HeroAnimation").GetComponent<HeroAniManager>().SendMessage("destroy");
         }
     }
 }

@@ -30,7 +30,7 @@ public class SmoothMove : MonoBehaviour
 		            // A road piece more than 116 units behind the player along z is handed back to
 		            // RoadManager to be reused ahead.
 		            if ((_player.transform.position.z - _transform.position.z) > 116) {
-						var roadMgr = GameObject.Find("RoadManager").GetComponent("RoadManager") as RoadManager;
+						var roadMgr = GameObject.Find("RoadManager").GetComponent<RoadManager>();
 						// tempType cycles 1..4 (type 3 gives 4, type 4 gives 4 via the zero case)
 						// but is not passed on; updateRoad receives the original type.
 						var tempType = (type+1)%4;

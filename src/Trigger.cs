@@ -32,7 +32,7 @@ public class Trigger : MonoBehaviour
 					Player.life--;
 					StartCoroutine(CollideAnimation(other.gameObject, _gameObject));
 					Pause.Begin();
-					((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = true;
+					_gameObject.GetComponent<Move>().isSleep = true;
 			}
 	      	
 		} else if(checkIsEnemy(other.gameObject)){
@@ -71,7 +71,7 @@ public class Trigger : MonoBehaviour
 		} else {
 				flag = 1;
 		}	
-		((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = true;
+		_gameObject.GetComponent<Move>().isSleep = true;
    			for(int i=0;i<300;i+=8){
 				yield return new WaitForSeconds(0.01f);
 					_gameObject.transform.rotation = Quaternion.Euler(270f, -i*flag, -i*flag*0.1f);
@@ -86,7 +86,7 @@ public class Trigger : MonoBehaviour
 					_gameObject.transform.position = positionZ;
 			}
 			EnemyManager.ResetEnemy(_gameObject);
-    			((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = false;
+    			_gameObject.GetComponent<Move>().isSleep = false;
    	}
    	
    	/// <summary>
@@ -103,7 +103,7 @@ public class Trigger : MonoBehaviour
 				flag = 1;
 		}	
 		
-   		((target2.GetComponent(typeof(Move))) as Move).isSleep = true;
+   		target2.GetComponent<Move>().isSleep = true;
 		Player.Trigger();
 		if(_gameObject.tag != "Police"){
 			if(_gameObject.tag == "Enemy"){
@@ -114,9 +114,9 @@ public class Trigger : MonoBehaviour
 						positionZ.z = newZ;
 						_gameObject.transform.position = positionZ;
 				}
-	   			((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = false;	
+	   			_gameObject.GetComponent<Move>().isSleep = false;	
 		}else if(_gameObject.tag == "Moto"){
-			((_gameObject.GetComponent(typeof(Move))) as Move).isSleep = true;
+			_gameObject.GetComponent<Move>().isSleep = true;
 			// A hit bike is set to a fixed tipped-over pose and slides 0.5 per step (22.5 units)
 			// without waking again.
 			_gameObject.transform.rotation = Quaternion.Euler(341.728f, 52.89777f, 90.31053f);
