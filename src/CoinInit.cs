@@ -36,7 +36,7 @@ public class CoinInit : MonoBehaviour {
 		// and form one row.
 		if (id == 0) {
 			// Range(0, 6) on ints gives 0..5, so each of the three lanes has 2 in 6 odds.
-			pos = UnityBuiltins.parseInt(Random.Range(0, 6));
+			pos = Random.Range(0, 6);
 			if (pos < 2) {
 				pos = 0;
 			}else if(pos >=2 && pos < 4){

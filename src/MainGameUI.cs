@@ -483,7 +483,7 @@ public class MainGameUI : MonoBehaviour
 				factor = (float)(Player.getRatio()*100 + (Player.invincible ? 0 : UnityEngine.Random.Range (-1, 1)));
 				// The gauge fill is the factor over 320, so a factor of 160 fills half of each
 				// side gauge.
-				float fill = factor / 320f;
+				float fill = factor / Constant.MaxSpeed;
 				left_Fill.SendMessage("setFillValue",fill);
 				right_Fill.SendMessage("setFillValue",fill);
 				setLifeFill();

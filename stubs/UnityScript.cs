@@ -32,6 +32,5 @@ namespace UnityScript.Lang
 	public static class UnityBuiltins
 	{
 		public static int parseInt(string value) { return int.Parse(value); }
-		public static int parseInt(float value) { return (int)value; }
 	}
 }
