@@ -121,7 +121,7 @@ public class GameConfig : MonoBehaviour {
 					var key="CarModel"+i;
 					// Fields are car name, life, acceleration, max speed, control, price and
 					// unlock flag.
-					string[] datas = PlayerPrefs.GetString(key,(string)localData[i-1]).Split("|"[0]);
+					string[] datas = PlayerPrefs.GetString(key,(string)localData[i-1]).Split('|');
 					var car = new CarModel();
 
 					car.carName = datas[0];
@@ -157,7 +157,7 @@ public class GameConfig : MonoBehaviour {
 		// localData is zero-based, so a selected index of n maps to entry n-1 and the key CarModel
 		// n.
 		string item =(string)localData[Carshower.selectedIndex-1];
-		string[] items = item.Split("|"[0]);
+		string[] items = item.Split('|');
 		items[6]="1";
 		localData[Carshower.selectedIndex-1]=string.Join("|",items);
 		PlayerPrefs.SetString("CarModel"+Carshower.selectedIndex, (string)localData[Carshower.selectedIndex-1]); 

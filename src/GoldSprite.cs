@@ -2,15 +2,15 @@ using UnityEngine;
 
 [System.Serializable]
 public class GoldSprite : MonoBehaviour {
-	private Vector2 vA;
-	private Vector2 vB;
+	private Vector2 current;
+	private Vector2 target;
 	private int alphaNum=1;
 	private int goldScale=30;
 	void Start () {
 		// The target is left of the start by half the screen width, with up to 10 pixels of
 		// jitter.
-		vB.x=-Screen.width/2+Random.Range(-10,10);
-		vB.y=Screen.height/4+30;		
+		target.x=-Screen.width/2+Random.Range(-10,10);
+		target.y=Screen.height/4+30;		
 		var temp=Random.Range(30,50);
 		Rect inset=guiTexture.pixelInset;
 		inset.y=temp;
@@ -23,11 +23,11 @@ public class GoldSprite : MonoBehaviour {
 	}
 	
 	void Update () {
-		vA.x=guiTexture.pixelInset.x;
-		vA.y=guiTexture.pixelInset.y;
+		current.x=guiTexture.pixelInset.x;
+		current.y=guiTexture.pixelInset.y;
 		// Each frame moves a deltaTime-scaled share of the remaining distance, so the motion slows
 		// as it nears the target.
-		var dis=Vector2.Lerp(vA,vB, Time.deltaTime*2);
+		var dis=Vector2.Lerp(current,target, Time.deltaTime*2);
 		Rect inset=guiTexture.pixelInset;
 		inset.x=dis.x;
 		inset.y=dis.y;
@@ -50,7 +50,7 @@ public class GoldSprite : MonoBehaviour {
 		}
 		color.a+=0.03f*alphaNum;
 		guiTexture.color=color;
-		float distance=Vector2.Distance(vA,vB);
+		float distance=Vector2.Distance(current,target);
 
 		// Destroys the coin once it is within 5 pixels of the target.
 		if(distance<5) Destroy(gameObject);

@@ -9,7 +9,7 @@ public class ObjectFllow : MonoBehaviour
     private Transform _transform;
     private GameObject _player;
     private bool _trigger = false;
-    private double _pasuseTime;
+    private double _pauseTime;
 	
 	public virtual void Awake()
 	{

@@ -314,10 +314,10 @@ public class Player : MonoBehaviour
             GameObject.Find("moto" + Carshower.selectedIndex).transform.active = false;
         }
     }
-    public static void activePlayer(bool boo)
+    public static void activePlayer(bool active)
     {
-        isActive = boo;
-        if (boo == true)
+        isActive = active;
+        if (active == true)
         {
             GameObject.Find("HeroAnimation").GetComponent<HeroAniManager>().SendMessage("destroy");
         }

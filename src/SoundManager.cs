@@ -140,8 +140,8 @@ public class SoundManager : MonoBehaviour
 		
 	}
 	
-	public static void  setSoundPlay(bool boo){
-		isSoundPlay = boo;
+	public static void  setSoundPlay(bool isOn){
+		isSoundPlay = isOn;
 		if (!isSoundPlay) {
 			// Muting goes through the global listener volume, so sources already playing also fall
 			// silent.
